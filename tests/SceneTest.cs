@@ -1,11 +1,13 @@
-using StandIn;
-using UnityEngine;
-using Xunit;
+global using StandIn;
+global using UnityEngine;
+global using Xunit;
+using System.Linq;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>Each test starts with an empty scene and the scripts' static state cleared.</summary>
-public abstract class SceneTest
+/// <summary>Each test starts with an empty scene and the scripts' static state cleared, and ends
+/// with no exception logged by a script.</summary>
+public abstract class SceneTest : System.IDisposable
 {
 	protected SceneTest(string level = "")
 	{
@@ -18,10 +20,29 @@ public abstract class SceneTest
 		message_scene.mes = new UnityScript.Lang.Array();
 	}
 
+	public void Dispose() => Assert.DoesNotContain(Host.Log, line => line.Contains("Exception"));
+
 	protected static GameObject Make(string name, string tag = "Untagged", float x = 0, float y = 0, float z = 0)
 	{
 		var made = new GameObject(name) { tag = tag };
 		made.transform.position = new Vector3(x, y, z);
 		return made;
 	}
+
+	protected static GameObject Prefab(string name) => Host.Prefab(new GameObject(name));
+
+	/// <summary>"main" with effect_pattern, whose effects are named damage1, damage2, destroy, success and powerup.</summary>
+	protected static GameObject MakeMain()
+	{
+		var main = Make("main");
+		var effects = main.Add<effect_pattern>();
+		effects.damageeffect1_prefab = Prefab("damage1");
+		effects.damageeffect2_prefab = Prefab("damage2");
+		effects.destroy_effect_prefab1 = Prefab("destroy");
+		effects.success_effect_prefab1 = Prefab("success");
+		effects.powerup_effect_prefab = Prefab("powerup");
+		return main;
+	}
+
+	protected static int Count(string name) => GameObject.FindGameObjectsWithTag("Untagged").Count(g => g.name == name);
 }

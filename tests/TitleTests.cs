@@ -1,6 +1,3 @@
-using StandIn;
-using UnityEngine;
-using Xunit;
 
 public class TitleTests : SceneTest
 {
