@@ -20,13 +20,24 @@ public abstract class SceneTest : System.IDisposable
 		message_scene.mes = new UnityScript.Lang.Array();
 	}
 
-	public void Dispose() => Assert.DoesNotContain(Host.Log, line => line.Contains("Exception"));
+	public virtual void Dispose() => Assert.DoesNotContain(Host.Log, line => line.Contains("Exception"));
 
 	protected static GameObject Make(string name, string tag = "Untagged", float x = 0, float y = 0, float z = 0)
 	{
 		var made = new GameObject(name) { tag = tag };
 		made.transform.position = new Vector3(x, y, z);
 		return made;
+	}
+
+	/// <summary>The title level: "main" with gui_title on screen, a disabled gui_ranking and php.</summary>
+	protected static GameObject BuildTitle()
+	{
+		var main = Make("main");
+		var title = main.Add<gui_title>();
+		(title.xposi, title.yposi, title.xsize, title.ysize) = (280, 200, 470, 320);
+		main.Add<gui_ranking>().enabled = false;
+		main.Add<php>();
+		return main;
 	}
 
 	protected static GameObject Prefab(string name) => Host.Prefab(new GameObject(name));

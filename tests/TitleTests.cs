@@ -1,21 +1,12 @@
 
 public class TitleTests : SceneTest
 {
-	static (gui_title, gui_ranking) BuildTitle()
-	{
-		var main = Make("main");
-		var title = main.Add<gui_title>();
-		(title.xposi, title.yposi, title.xsize, title.ysize) = (280, 200, 470, 320);
-		var ranking = main.Add<gui_ranking>();
-		ranking.enabled = false;
-		Host.Frames(1);
-		return (title, ranking);
-	}
-
 	[Fact]
 	public void J1_the_three_buttons_start_the_game_show_the_ranking_and_quit()
 	{
-		var (title, ranking) = BuildTitle();
+		var main = BuildTitle();
+		var (title, ranking) = ((gui_title)main.GetComponent(typeof(gui_title)), (gui_ranking)main.GetComponent(typeof(gui_ranking)));
+		Host.Frames(1);
 		Assert.True(Host.Click("ゲームを終了する"));
 		Host.Frames(1);
 		Assert.True(Host.QuitAsked);
@@ -26,7 +17,9 @@ public class TitleTests : SceneTest
 		Assert.True(ranking.enabled);
 		Assert.Contains(Host.Gui, g => g.Text == "スコアランキング");
 
+		Host.Reset();
 		BuildTitle();
+		Host.Frames(1);
 		Assert.True(Host.Click("ゲームを始める"));
 		Host.Frames(1);
 		Assert.Equal("ama5", Application.loadedLevelName);
