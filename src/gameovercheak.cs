@@ -30,6 +30,7 @@ public class gameovercheak : MonoBehaviour
 	animation.Play("down");
 			((Behaviour)((playermove_anime)base.gameObject.GetComponent(typeof(playermove_anime)))).enabled = false;
 			((Behaviour)((gameovergui)base.gameObject.GetComponent(typeof(gameovergui)))).enabled = true;
+			@global.gameover = 1;
 	}
 
 	public virtual void Main()

@@ -33,6 +33,7 @@ public class gameovergui : MonoBehaviour
 			@global.score = (int)(@global.score - @global.score * 0.2f);
 			((hpbaraccess)base.gameObject.GetComponent(typeof(hpbaraccess))).Change(100);
 			((gameovercheak)base.gameObject.GetComponent(typeof(gameovercheak))).is_gameover = false;
+			@global.gameover = 0;
 			((Behaviour)((playermove_anime)base.gameObject.GetComponent(typeof(playermove_anime)))).enabled = true;
 			((Behaviour)((gameovergui)base.gameObject.GetComponent(typeof(gameovergui)))).enabled = false;
 	animation.Stop("down");

@@ -40,6 +40,26 @@ public abstract class SceneTest : System.IDisposable
 		return main;
 	}
 
+	protected static T Get<T>(GameObject holder) where T : Component => (T)holder.GetComponent(typeof(T));
+
+	/// <summary>The player "usuba" with HP bar and game over, and disabled gameovergui, php and gui_inputscore2.</summary>
+	protected static GameObject MakeFighter()
+	{
+		var player = Make("usuba", "player");
+		player.Add<status>();
+		player.Add<Animation>();
+		player.Add<CharacterController>();
+		player.Add<playermove_anime>();
+		player.Add<hpbaraccess>();
+		player.Add<hpbar>();
+		player.Add<gameovercheak>();
+		player.Add<gameover>();
+		player.Add<gameovergui>().enabled = false;
+		player.Add<php>().enabled = false;
+		player.Add<gui_inputscore2>().enabled = false;
+		return player;
+	}
+
 	protected static GameObject Prefab(string name) => Host.Prefab(new GameObject(name));
 
 	/// <summary>"main" with effect_pattern, whose effects are named damage1, damage2, destroy, success and powerup.</summary>
