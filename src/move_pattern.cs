@@ -313,7 +313,8 @@ public class move_pattern : MonoBehaviour
 	
 	 public void Main ()
 	{
-		firstpos=gameObject;
+		firstpos = new GameObject("firstpos");
+		firstpos.transform.position = transform.position;
 		// target must already be assigned, because it is looked up again by its own name.
 		target = GameObject.Find(target.name);
 	}	
