@@ -2,14 +2,6 @@ using System.Linq;
 
 public class BattleTests : SceneTest
 {
-	static GameObject ShotPrefab()
-	{
-		var shot = Prefab("tama");
-		shot.Add<Collider>().isTrigger = true;
-		shot.Add<shot_hithantei>();
-		return shot;
-	}
-
 	static GameObject Point(GameObject holder, string name, float x)
 	{
 		var point = Make(name, "Untagged", holder.transform.position.x + x, 0, holder.transform.position.z + 0.5f);

@@ -2,30 +2,6 @@ public class DialogueTests : SceneTest
 {
 	public DialogueTests() : base("stage1") { }
 
-	/// <summary>The message window, portrait, name and text, with message_scene on message_text.</summary>
-	static message_scene MakeMessages()
-	{
-		Make("message_window").Add<GUITexture>();
-		Make("message_img").Add<GUITexture>();
-		Make("message_name").Add<GUIText>();
-		var text = Make("message_text");
-		text.Add<GUIText>();
-		return text.Add<message_scene>();
-	}
-
-	static string Shown() =>
-		Get<GUIText>(GameObject.Find("message_name")).text + "|" + Get<GUIText>(GameObject.Find("message_text")).text
-		+ "|" + Get<GUITexture>(GameObject.Find("message_img")).texture?.name;
-
-	static void Click(int times = 1)
-	{
-		for (int i = 0; i < times; i++)
-		{
-			Host.Press("Fire1");
-			Host.Frames(1);
-		}
-	}
-
 	[Fact]
 	public void J4_stage1_shows_scene_0_a_line_a_click_then_hides_the_window()
 	{
@@ -33,13 +9,13 @@ public class DialogueTests : SceneTest
 		Host.Frames(1);
 		Assert.Equal("薄葉|…それで？どの神社にお友達がいるんだっけ？|usubaface", Shown());
 		Assert.Equal(1, @global.talking);
-		Click();
+		Fire1();
 		Assert.Equal("陽炎|・・・沙耶香はここから北東の神社にいるはず|kagerouface", Shown());
-		Click(5);
+		Fire1(5);
 		Assert.Equal("|攻撃：マウスクリックで攻撃をします|usubaface", Shown());
-		Click(6);
+		Fire1(6);
 		Assert.Equal("|それではゲームスタートです|usubaface", Shown());
-		Click();
+		Fire1();
 		Assert.Empty(Host.Screen());
 		Assert.Equal(0, @global.talking);
 	}
@@ -52,7 +28,7 @@ public class DialogueTests : SceneTest
 		var entry = Make("main").Add<gui_inputscore2>();
 		entry.enabled = false;
 		Host.Frames(1);
-		Click(3);
+		Fire1(3);
 		Assert.Equal(11, message_scene.mes.length);
 		Assert.Equal("||", Shown());
 		for (int i = 0; i < 11; i++) messages.showmessage_nonstop();

@@ -60,6 +60,38 @@ public abstract class SceneTest : System.IDisposable
 		return player;
 	}
 
+	/// <summary>The message window, portrait, name and text, with message_scene on message_text.</summary>
+	protected static message_scene MakeMessages()
+	{
+		Make("message_window").Add<GUITexture>();
+		Make("message_img").Add<GUITexture>();
+		Make("message_name").Add<GUIText>();
+		var text = Make("message_text");
+		text.Add<GUIText>();
+		return text.Add<message_scene>();
+	}
+
+	protected static string Shown() =>
+		Get<GUIText>(GameObject.Find("message_name")).text + "|" + Get<GUIText>(GameObject.Find("message_text")).text
+		+ "|" + Get<GUITexture>(GameObject.Find("message_img")).texture?.name;
+
+	protected static void Fire1(int times = 1)
+	{
+		for (int i = 0; i < times; i++)
+		{
+			Host.Press("Fire1");
+			Host.Frames(1);
+		}
+	}
+
+	protected static GameObject ShotPrefab()
+	{
+		var shot = Prefab("tama");
+		shot.Add<Collider>().isTrigger = true;
+		shot.Add<shot_hithantei>();
+		return shot;
+	}
+
 	protected static GameObject Prefab(string name) => Host.Prefab(new GameObject(name));
 
 	/// <summary>"main" with effect_pattern, whose effects are named damage1, damage2, destroy, success and powerup.</summary>
