@@ -79,9 +79,9 @@ public class DialogueTests : SceneTest
 		Host.Frames(1);
 		Assert.Equal("薄葉|…それで？どの神社にお友達がいるんだっけ？|usubaface", Shown());
 		messages.StartCoroutine(messages.showautomessage());
-		Assert.Equal("陽炎,・・・沙耶香はここから北東の神社にいるはず,kagerouface", messages.guiText.text);
+		Assert.Equal("陽炎,・・・沙耶香はここから北東の神社にいるはず,kagerouface", messages.gameObject.guiText.text);
 		Host.Frames(61);
-		Assert.Equal("陽炎,最近様子が変らしいの…\n沙耶香が心配,kagerouface", messages.guiText.text);
+		Assert.Equal("陽炎,最近様子が変らしいの…\n沙耶香が心配,kagerouface", messages.gameObject.guiText.text);
 
 		messages.StartCoroutine(messages.setmessage(5));
 		Host.Frames(300);

@@ -14,7 +14,7 @@ public class ViewTests : SceneTest
 		camera.Add<cameragui>();
 		Host.Frames(120);
 		Near(new Vector3(3, 4.8f, 4.5f), camera.transform.position);
-		Assert.True(Vector3.Dot(camera.transform.forward, (player.transform.position - camera.transform.position).normalized) > 0.999f);
+		Near((player.transform.position - camera.transform.position).normalized, camera.transform.forward, 0.01f);
 
 		foreach (var pattern in new[] { 2, 3, 4, 5, 0 })
 		{

@@ -138,7 +138,6 @@ namespace UnityEngine
 	{
 		public Texture texture;
 		public Rect pixelInset;
-		public Color color = Color.white;
 	}
 
 	public class Light : Behaviour

@@ -43,7 +43,6 @@ namespace UnityEngine
 			typed = "";
 			gui = new List<StandIn.GuiCall>();
 			Random.source = new System.Random(1);
-			RenderSettings.haloStrength = 0;
 		}
 
 		static void Unload()
@@ -58,12 +57,6 @@ namespace UnityEngine
 		{
 			log.Add(line);
 			Console.WriteLine(line);
-		}
-
-		internal static void Join(GameObject g)
-		{
-			g.inScene = true;
-			scene.Add(g);
 		}
 
 		internal static IEnumerable<GameObject> Live() => scene.Where(g => g.active && !g.destroyed);
@@ -116,8 +109,7 @@ namespace UnityEngine
 
 		static void Each(string method)
 		{
-			foreach (var b in Behaviours().Where(b => b.started))
-				if (b.enabled && b.owner.active) Call(b, method, null);
+			foreach (var b in Behaviours().Where(b => b.started)) Call(b, method, null);
 		}
 
 		static MethodInfo Method(Type type, string name)

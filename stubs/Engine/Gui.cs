@@ -39,8 +39,6 @@ namespace UnityEngine
 			return true;
 		}
 
-		public static void Label(Rect position, string text) => Record("Label", position, text);
-
 		public static void Label(Rect position, string text, GUIStyle style) => Record("Label", position, text);
 
 		public static string TextField(Rect position, string text, int maxLength)

@@ -25,11 +25,7 @@ namespace StandIn
 		/// <summary>Takes the object and its children out of the scene, to be copied by Instantiate.</summary>
 		public static GameObject Prefab(GameObject original)
 		{
-			foreach (var t in original.transform.Descendants().Prepend(original.transform))
-			{
-				t.gameObject.inScene = false;
-				Engine.scene.Remove(t.gameObject);
-			}
+			foreach (var t in original.transform.Descendants().Prepend(original.transform)) Engine.scene.Remove(t.gameObject);
 			return original;
 		}
 

@@ -41,20 +41,16 @@ namespace UnityEngine
 	public sealed class GameObject : Object
 	{
 		internal readonly List<Component> components = new List<Component>();
-		internal bool inScene;
 		public string tag = "Untagged";
 		/// <summary>Unity 3 style: each object's own flag.</summary>
 		public bool active = true;
 
-		public GameObject() : this("New Game Object") { }
-
-		public GameObject(string name) : this(name, true) { }
-
-		internal GameObject(string name, bool join)
+		/// <summary>Joins the current scene.</summary>
+		public GameObject(string name)
 		{
 			this.name = name;
 			AddComponent(typeof(Transform));
-			if (join) Engine.Join(this);
+			Engine.scene.Add(this);
 		}
 
 		public Transform transform => (Transform)components[0];
@@ -124,18 +120,13 @@ namespace UnityEngine
 		public bool active { get => owner.active; set => owner.active = value; }
 
 		public Component GetComponent(Type type) => owner.GetComponent(type);
-		public Component GetComponent(string type) => owner.GetComponent(type);
 		public void SendMessage(string methodName) => owner.SendMessage(methodName);
 		public void SendMessage(string methodName, object value) => owner.SendMessage(methodName, value);
 
 		public Animation animation => owner.animation;
 		public AudioSource audio => owner.audio;
-		public Collider collider => owner.collider;
 		public Rigidbody rigidbody => owner.rigidbody;
-		public Renderer renderer => owner.renderer;
-		public Camera camera => owner.camera;
 		public Light light => owner.light;
-		public GUIText guiText => owner.guiText;
 		public GUITexture guiTexture => owner.guiTexture;
 	}
 
