@@ -9,9 +9,9 @@ namespace UnityEngine
 	public class Object
 	{
 		static int lastId;
-		[NonSerialized] internal readonly int id = ++lastId;
-		[NonSerialized] internal bool destroyed;
-		[NonSerialized] string objectName = "";
+		internal readonly int id = ++lastId;
+		internal bool destroyed;
+		string objectName = "";
 
 		public virtual string name { get => objectName; set => objectName = value; }
 
@@ -111,7 +111,7 @@ namespace UnityEngine
 
 	public class Component : Object
 	{
-		[NonSerialized] internal GameObject owner;
+		internal GameObject owner;
 
 		public GameObject gameObject => owner;
 		public Transform transform => owner.transform;
@@ -133,7 +133,7 @@ namespace UnityEngine
 	public class Behaviour : Component
 	{
 		public bool enabled = true;
-		[NonSerialized] internal bool started;
+		internal bool started;
 	}
 
 	public class MonoBehaviour : Behaviour
@@ -158,10 +158,10 @@ namespace UnityEngine
 	/// <summary>Keeps a local pose under its parent, so moving or turning the parent carries it.</summary>
 	public class Transform : Component
 	{
-		[NonSerialized] internal Vector3 localPosition;
-		[NonSerialized] internal Quaternion localRotation = Quaternion.identity;
-		[NonSerialized] Transform parentTransform;
-		[NonSerialized] internal readonly List<Transform> children = new List<Transform>();
+		internal Vector3 localPosition;
+		internal Quaternion localRotation = Quaternion.identity;
+		Transform parentTransform;
+		internal readonly List<Transform> children = new List<Transform>();
 		public Vector3 localScale = Vector3.one;
 
 		public Transform parent
