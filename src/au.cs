@@ -224,16 +224,19 @@ public class au : MonoBehaviour
 	public virtual void shot_move_line()
 	{
 		bool flag = true;
-		// All shots with the tag are processed, including those spawned by other units with the
-		// same tag.
+		// All shots with the tag are processed, but each unit moves only its own shots, those whose
+		// name is its instance ID.
 		GameObject[] x = GameObject.FindGameObjectsWithTag(shots_tag_name);
 		int y = 0;
 		GameObject[] z = x;
 		for (int count = z.Length; y < count; y++)
 		{
-			// A new move coroutine starts for every shot on every frame, so homing shots collect
+			// A new move coroutine starts for every own shot on every frame, so homing shots collect
 			// one coroutine per frame.
-			StartCoroutine_Auto(move_pattern1(z[y]));
+			if (((UnityEngine.Object)((Component)this).gameObject).GetInstanceID().ToString() == z[y].name)
+			{
+				StartCoroutine_Auto(move_pattern1(z[y]));
+			}
 			// Player shots beyond shot_remove_distance from this unit are destroyed whoever fired
 			// them.
 			if (isplayer == flag && !(Vector3.Distance(z[y].transform.position, ((Component)this).gameObject.transform.position) <= (float)shot_remove_distance))
@@ -346,7 +349,7 @@ public class au : MonoBehaviour
 	{
 		gobj.transform.position = gobj.transform.position + gobj.transform.forward * Time.deltaTime * shot_speed;
 		// Adds a sideways sine wobble of at most 0.1 units, cycling at about 0.95 Hz.
-		float x = gobj.transform.position.x + Mathf.Sin(Time.time * 6f) / 10f;
+		float x = gobj.transform.position.x + (Mathf.Sin(Time.time * 6f) - Mathf.Sin((Time.time - Time.deltaTime) * 6f)) / 10f;
 		Vector3 y = gobj.transform.position;
 		float newX = y.x = x;
 		Vector3 newPos = default(Vector3);

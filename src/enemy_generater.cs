@@ -86,8 +86,7 @@ public class enemy_generater : MonoBehaviour {
 			
 			nownum--;
 		}else{
-			// nowcooltime is never reset, so once it passes cooltime a looping spawner refills on
-			// every empty cycle.
+			// Idle cycles count up to the refill, which sets nowcooltime back to 0.
 			nowcooltime++;
 		}
 		
@@ -95,6 +94,7 @@ public class enemy_generater : MonoBehaviour {
 		// about 110 s.
 		if(nowcooltime > cooltime && loop == 1){
 			nownum = maxnum;
+			nowcooltime = 0;
 		}
 		
 		// Every cycle, spawning or idle, waits hassei_speed seconds.

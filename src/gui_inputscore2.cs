@@ -31,7 +31,7 @@ public class gui_inputscore2 : MonoBehaviour
 	{
 		GUI.Label(new Rect(xposi, yposi - 10, 300, 300), "名前登録", style);
 		stringToEdit = GUI.TextField(new Rect(xposi + 100, yposi - 20, 200, 40), stringToEdit, 25);
-		if (GUI.Button(new Rect(xposi + 320, yposi - 25, 120, 50), "スコア送信"))
+		if (GUI.Button(new Rect(xposi + 320, yposi - 25, 120, 50), "スコア送信") && flg == 0)
 		{
 			php.inputname = stringToEdit;
 			StartCoroutine(((php)base.gameObject.GetComponent(typeof(php))).post());

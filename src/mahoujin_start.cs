@@ -19,10 +19,11 @@ public class mahoujin_start : MonoBehaviour
 	
     public void OnCollisionEnter(Collision hit)
 	{
-		// Fail is only started while a mission is running; is_start is not cleared until the
-		// coroutine ends, so several enemy hits in that window can each start another fail
-		// sequence.
+		// Fail is only started while a mission is running; is_start and the circle's countdown
+		// are cleared at once, so later enemy hits and the timer's end start nothing more.
 		if (is_start == true && hit.gameObject.tag == "enemy") {
+			is_start = false;
+			((timer_local)gobjtmp.GetComponent(typeof(timer_local))).start = false;
 			StartCoroutine(mission_fail());	
 		}
 	}
@@ -39,6 +40,7 @@ public class mahoujin_start : MonoBehaviour
 	
 	public IEnumerator mission_success()
 	{
+		is_start = false;
 		((effect_pattern)GameObject.Find("main").GetComponent("effect_pattern")).success_effect (gameObject);
 		gobjtmp.transform.parent.transform.Find("message_success").active = true;
 		iTween.FadeFrom(gobjtmp.transform.parent.transform.Find("message_success").gameObject,0,0.8f);
@@ -52,8 +54,7 @@ public class mahoujin_start : MonoBehaviour
 		global.score += 10000;
 		Instantiate(drop_item, new Vector3(gameObject.transform.position.x, gameObject.transform.position.y + 0.5f, gameObject.transform.position.z), gameObject.transform.rotation);
 
-		// is_start is cleared before the floor is destroyed so no collision in between can start a
-		// fail.
+		// is_start was cleared when success started, so no collision in between can start a fail.
 		is_start = false;
 		((kagerou_targetpointmove)gameObject.GetComponent("kagerou_targetpointmove")).mode = 1;
 		((floorkanriscript)gobjtmp.transform.parent.gameObject.GetComponent("floorkanriscript")).destroy_floor();
@@ -69,8 +70,8 @@ public class mahoujin_start : MonoBehaviour
 		yield return new WaitForSeconds(2);
 		iTween.FadeTo(gobjtmp.transform.parent.transform.Find("message_falier").gameObject,0,0.8f);
 		yield return new WaitForSeconds(0.8f);
-		// Same order as on success: the flag is cleared, movement mode is set to 1, then the floor
-		// is removed.
+		// Same order as on success: the flag is cleared again, movement mode is set to 1, then the
+		// floor is removed.
 		is_start = false;
 		((kagerou_targetpointmove)gameObject.GetComponent("kagerou_targetpointmove")).mode = 1;
 		((floorkanriscript)gobjtmp.transform.parent.gameObject.GetComponent("floorkanriscript")).destroy_floor();

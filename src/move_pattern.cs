@@ -59,8 +59,7 @@ public class move_pattern : MonoBehaviour
 					transform.Rotate(0*Time.deltaTime,speed*Time.deltaTime,0*Time.deltaTime);
 				
 				}if(axis=="z"){
-					// For axis "z" this turns on both x and z, not on z alone.
-					transform.Rotate(speed*Time.deltaTime,0*Time.deltaTime,speed*Time.deltaTime);
+					transform.Rotate(0*Time.deltaTime,0*Time.deltaTime,speed*Time.deltaTime);
 				
 				}
 			}
@@ -92,38 +91,38 @@ public class move_pattern : MonoBehaviour
 				if(target==null){
 					if(axis=="x")
 					{
-						// angle grows by speed each frame without Time.deltaTime, so orbit speed
-						// follows frame rate; both target branches give the same orbit.
+						// angle grows by speed radians a second; both target branches give the same
+						// orbit.
 						transform.position=new Vector3(firstpos.transform.position.x+Mathf.Cos(angle)*radius,firstpos.transform.position.y, firstpos.transform.position.z+Mathf.Sin(angle)*radius);
-						angle+=speed;
+						angle+=speed*Time.deltaTime;
 					}
 					if(axis=="y")
 					{
 						transform.position=new Vector3(firstpos.transform.position.x,firstpos.transform.position.y+Mathf.Cos(angle)*radius,firstpos.transform.position.z+Mathf.Sin(angle)*radius);
-						angle+=speed;
+						angle+=speed*Time.deltaTime;
 					}
 					if(axis=="z")
 					{
 						transform.position=new Vector3(firstpos.transform.position.x+	Mathf.Cos(angle)*radius,firstpos.transform.position.y+        Mathf.Sin(angle)*radius,firstpos.transform.position.z);
-						angle+=speed;
+						angle+=speed*Time.deltaTime;
 					}
 				}
 				if(target!=null){
 					if(axis=="x")
 					{
 						transform.position=new Vector3(firstpos.transform.position.x+Mathf.Cos(angle)*radius,firstpos.transform.position.y, firstpos.transform.position.z+Mathf.Sin(angle)*radius);
-						angle+=speed;
+						angle+=speed*Time.deltaTime;
 					}
 					if(axis=="y")
 					{
 						transform.position=new Vector3(firstpos.transform.position.x,firstpos.transform.position.y+Mathf.Cos(angle)*radius,firstpos.transform.position.z+Mathf.Sin(angle)*radius);
-						angle+=speed;
+						angle+=speed*Time.deltaTime;
 					
 					}
 					if(axis=="z")
 					{
 						transform.position=new Vector3( firstpos.transform.position.x+Mathf.Cos(angle)*radius,firstpos.transform.position.y+Mathf.Sin(angle)*radius,firstpos.transform.position.z);
-						angle+=speed;
+						angle+=speed*Time.deltaTime;
 					}
 				
 				}
@@ -179,8 +178,8 @@ public class move_pattern : MonoBehaviour
 
 				}
 			if(pattern==7){
-				// Patterns 7, 8, 9 and 14 use target without a null check.
-				transform.rotation=Quaternion.Slerp(transform.rotation,Quaternion.LookRotation(target.transform.position-transform.position),Time.deltaTime*5);
+				// Patterns 7, 8, 9 and 14 turn toward target only while there is one.
+				if(target!=null) transform.rotation=Quaternion.Slerp(transform.rotation,Quaternion.LookRotation(target.transform.position-transform.position),Time.deltaTime*5);
 				transform.position=transform.position+transform.forward*Time.deltaTime*speed;
 			}
 
@@ -197,7 +196,7 @@ public class move_pattern : MonoBehaviour
 					// Only y takes the sway, so forward movement in x and z is kept.
 					pos8.y = ((System.Single)swayY8);
 					gameObject.transform.position = pos8;
-					transform.rotation=Quaternion.Slerp(transform.rotation,Quaternion.LookRotation(target.transform.position-transform.position),Time.deltaTime*5);
+					if(target!=null) transform.rotation=Quaternion.Slerp(transform.rotation,Quaternion.LookRotation(target.transform.position-transform.position),Time.deltaTime*5);
 					transform.position=transform.position+transform.forward*Time.deltaTime*speed;
 				}
 				
@@ -213,10 +212,10 @@ public class move_pattern : MonoBehaviour
 					Vector3 pos9 = gameObject.transform.position;
 					pos9.y = ((System.Single)swayY9);
 					gameObject.transform.position = pos9;
-					transform.rotation=Quaternion.Slerp(transform.rotation,Quaternion.LookRotation(target.transform.position-transform.position),Time.deltaTime*5);
+					if(target!=null) transform.rotation=Quaternion.Slerp(transform.rotation,Quaternion.LookRotation(target.transform.position-transform.position),Time.deltaTime*5);
 				}
 			if(pattern==10){
-				transform.Translate((transform.forward)*-3*Time.deltaTime);
+				transform.Translate((Vector3.forward)*-3*Time.deltaTime);
 			}
 			if(pattern==11){
 				if(target!=null){
@@ -246,7 +245,7 @@ public class move_pattern : MonoBehaviour
 				}
 			}
 			if(pattern==14){
-				transform.rotation=Quaternion.Slerp(transform.rotation,Quaternion.LookRotation(target.transform.position-transform.position),Time.deltaTime*5);
+				if(target!=null) transform.rotation=Quaternion.Slerp(transform.rotation,Quaternion.LookRotation(target.transform.position-transform.position),Time.deltaTime*5);
 			}
 			if(pattern==15){
 				if(target!=null){
@@ -294,9 +293,7 @@ public class move_pattern : MonoBehaviour
 		if(target!=null)
 		{
 			gameObject.transform.LookAt(target.transform);
-			// dir points from the target to this object, so the velocity sends it away from the
-			// target even though it was just turned toward it.
-			Vector3 dir = ( gameObject.transform.position - target.transform.position).normalized;
+			Vector3 dir = ( target.transform.position - gameObject.transform.position).normalized;
 			gameObject.rigidbody.velocity = dir * power;
 		}
 	}

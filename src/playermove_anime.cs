@@ -38,6 +38,10 @@ public class playermove_anime : MonoBehaviour {
 	/// combowait clears it.
 	/// </summary>
 	public int combobusy=0;
+	/// <summary>
+	/// An attack press seen in Update, kept until the next FixedUpdate takes it.
+	/// </summary>
+	private bool attack_pressed;
 	
 	
 	
@@ -67,7 +71,7 @@ public class playermove_anime : MonoBehaviour {
 	//ここのUpdateはフレームレートが60レートの時毎秒60回呼ばれる関数です。
 	public virtual void Update()
 	{
-
+		if(Input.GetButtonDown("Fire1")||Input.GetKeyDown("z")) attack_pressed=true;
 	}
 	/// <summary>
 	/// Started by SendMessage after each accepted press; clears combobusy after 0.25 s.
@@ -94,7 +98,7 @@ public class playermove_anime : MonoBehaviour {
 		
 		Vector3 moveroot=new Vector3(Input.GetAxis("Horizontal"),0,Input.GetAxis("Vertical"));
 		
-		if(Input.GetButtonDown("Fire1")||Input.GetKeyDown("z"))
+		if(attack_pressed)
 		if(combobusy==0)
 		{
 
@@ -112,15 +116,14 @@ public class playermove_anime : MonoBehaviour {
 				combobusy=1;
 				
 				
-				// With atk2 playing, atk1 is started, but the atk3 check below then runs on its
-				// own and, since atk1 is now playing, its else also plays atk3.
+				// atk3 leads to atk2 and atk2 to atk1; only one of the three is played.
 				if(animation.IsPlaying("atk2")){
 					animation.Play("atk1");
 					
 					audio.Play();
 				}
 				//atk3の最中Bを押した場合
-				if(animation.IsPlaying("atk3")){
+				else if(animation.IsPlaying("atk3")){
 					animation.Play("atk2");
 					
 					
@@ -139,6 +142,7 @@ public class playermove_anime : MonoBehaviour {
 			//コンボ入力受付時間
 			SendMessage("combowait");
 		}
+		attack_pressed=false;
 		
 		//ここがウォークかアイドルなためにこのメソッドの最後に書くと攻撃中にも上書きしてしまう。
 		if(moveroot.magnitude>0.1f)

@@ -58,6 +58,9 @@ public class MissionTests : SceneTest
 
 		Assert.True(Host.RunUntil(() => GameObject.Find("message_success") != null, 60));
 		Assert.Equal(0, @global.score);
+		Make("oni", "enemy", kagerou.transform.position.x, 0, kagerou.transform.position.z).Add<Collider>();
+		Host.Frames(1);
+		Assert.DoesNotContain("失敗", Host.Log);
 		Assert.True(Host.RunUntil(() => !floor, 200));
 		Assert.Equal(10000, @global.score);
 		Assert.Equal(kagerou.transform.position.y + 0.5f, GameObject.Find("ofuda(Clone)").transform.position.y);
@@ -68,14 +71,15 @@ public class MissionTests : SceneTest
 	[Fact]
 	public void J10_an_enemy_touching_kagerou_during_the_mission_fails_it()
 	{
-		var (kagerou, floor, _) = BuildMission(10);
+		var (kagerou, floor, _) = BuildMission(1);
 		Assert.True(Host.RunUntil(() => Get<mahoujin_start>(kagerou).is_start, 240));
-		Make("oni", "enemy", kagerou.transform.position.x, 0, kagerou.transform.position.z).Add<Collider>();
+		for (int i = 0; i < 2; i++) Make("oni", "enemy", kagerou.transform.position.x, 0, kagerou.transform.position.z).Add<Collider>();
 		Host.Frames(1);
-		Assert.Contains("失敗", Host.Log);
+		Assert.Single(Host.Log, line => line == "失敗");
 		Assert.NotNull(GameObject.Find("message_falier"));
 		Assert.NotNull(GameObject.Find("damage2(Clone)"));
-		Assert.True(Host.RunUntil(() => !floor, 200));
+		Assert.True(Host.RunUntil(() => !floor || GameObject.Find("message_success") != null, 200));
+		Assert.False(floor);
 		Assert.Equal(0, @global.score);
 	}
 

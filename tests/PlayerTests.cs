@@ -39,7 +39,7 @@ public class PlayerTests : SceneTest
 		hp.hp = 10;
 		var body = enemy.Add<Rigidbody>();
 		Host.Press("z");
-		Host.Frames(2);
+		Host.Frames(3);
 		Assert.True(animation.IsPlaying("atk3"));
 		Assert.True(voice.isPlaying);
 		Assert.Equal(7, hp.hp);
@@ -52,7 +52,7 @@ public class PlayerTests : SceneTest
 		Assert.False(animation.IsPlaying("atk2"));
 		Host.Frames(13);
 		Host.Press("z");
-		Host.Frames(1);
+		Host.Frames(2);
 		Assert.True(animation.IsPlaying("atk2"));
 		Assert.True(blade.enabled);
 		Host.Frames(45);
