@@ -100,12 +100,12 @@ public class BattleTests : SceneTest
 		(chaser.target, chaser.pattern) = (player, 3);
 		var swayer = Make("fly", "enemy", 10, 1, 0).Add<move_pattern>();
 		(swayer.target, swayer.pattern) = (player, 1);
-		var backer = Make("bat", "enemy", 20, 0, 0);
+		var backer = Make("bat", "enemy", 20, 0, 0).Add<move_pattern>();
 		backer.transform.eulerAngles = new Vector3(0, 90, 0);
-		(backer.Add<move_pattern>().target, Get<move_pattern>(backer).pattern) = (player, 10);
-		var launcher = Make("kumo", "enemy", 0, 0, -5);
-		launcher.Add<Rigidbody>();
-		(launcher.Add<move_pattern>().target, Get<move_pattern>(launcher).pattern) = (player, 16);
+		(backer.target, backer.pattern) = (player, 10);
+		var launcher = Make("kumo", "enemy", 0, 0, -5).Add<move_pattern>();
+		launcher.gameObject.Add<Rigidbody>();
+		(launcher.target, launcher.pattern) = (player, 16);
 		float low = 10, high = 10;
 		for (int i = 0; i < 120; i++)
 		{
@@ -117,8 +117,8 @@ public class BattleTests : SceneTest
 		Assert.InRange(high, 10.1f, 10.16f);
 		Assert.Equal(14, backer.transform.position.x, 3);
 		Assert.Equal(0, backer.transform.position.z, 3);
-		Get<move_pattern>(launcher).one_shot_target();
-		Assert.Equal(new Vector3(0, 0, 150), Get<Rigidbody>(launcher).velocity);
+		launcher.one_shot_target();
+		Assert.Equal(new Vector3(0, 0, 150), launcher.rigidbody.velocity);
 		Assert.True(chaser.transform.position.z < 1);
 		Assert.Equal(3, chaser.pattern);
 		player.transform.position = new Vector3(0, 0, 50);
