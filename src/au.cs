@@ -70,14 +70,13 @@ public class au : MonoBehaviour
 
 	public IEnumerator Start()
 	{
-		bool x = true;
 		// Reads the max power from the object tagged "player", so that object must exist with a
 		// status component before this runs.
-		player_maxpower = (object)((status)GameObject.FindWithTag((string)"player").GetComponent(typeof(status))).player_maxpower;
+		player_maxpower = ((status)GameObject.FindWithTag("player").GetComponent(typeof(status))).player_maxpower;
 		while (true)
 		{
 			// Enemies fire on a timer here; the player fires only from input in Update.
-			if (!(isplayer) && is_autointerval == x)
+			if (!(isplayer) && is_autointerval)
 			{
 				shot_mode();
 			}
@@ -87,8 +86,7 @@ public class au : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool x = true;
-		if (isplayer == x)
+		if (isplayer)
 		{
 			if (Input.GetButtonDown("Fire1") || Input.GetKeyDown("z"))
 			{
@@ -107,52 +105,48 @@ public class au : MonoBehaviour
 
 	public virtual void player_change_shotmode()
 	{
-		float x = 2f;
-		float y = 4f;
-		float z = 5f;
-		float range_max = 6f;
-		player_nowpower = (object)((status)GameObject.FindWithTag((string)"player").GetComponent(typeof(status))).nowpower;
+		player_nowpower = ((status)GameObject.FindWithTag("player").GetComponent(typeof(status))).nowpower;
 		// Power 0 sets mode 0, which no branch of shot_mode handles, so nothing fires.
-		if (RuntimeServices.EqualityOperator(player_nowpower, (object)0))
+		if (RuntimeServices.EqualityOperator(player_nowpower, 0))
 		{
 			mode = 0;
 		}
-		if (RuntimeServices.EqualityOperator(player_nowpower, (object)1))
+		if (RuntimeServices.EqualityOperator(player_nowpower, 1))
 		{
 			shot_damage = 0.3f;
 			shot_speed = 2.5f;
-			shot_remove_distance = (int)x;
+			shot_remove_distance = 2;
 			mode = 1;
 		}
-		if (RuntimeServices.EqualityOperator(player_nowpower, (object)2))
+		if (RuntimeServices.EqualityOperator(player_nowpower, 2))
 		{
 			shot_damage = 0.6f;
 			shot_speed = 3.5f;
-			shot_remove_distance = (int)y;
+			shot_remove_distance = 4;
 			mode = 1;
 		}
-		if (RuntimeServices.EqualityOperator(player_nowpower, (object)3))
+		if (RuntimeServices.EqualityOperator(player_nowpower, 3))
 		{
 			shot_damage = 1f;
 			shot_speed = 4.5f;
-			shot_remove_distance = (int)z;
+			shot_remove_distance = 5;
 			// Power 3 uses mode 10, the three-way spread from shotpoint, shotpoint1 and
 			// shotpoint11.
 			mode = 10;
 		}
-		if (RuntimeServices.EqualityOperator(player_nowpower, (object)4))
+		if (RuntimeServices.EqualityOperator(player_nowpower, 4))
 		{
 			shot_damage = 1.5f;
 			shot_speed = 5.5f;
-			shot_remove_distance = (int)z;
+			shot_remove_distance = 5;
 			mode = 3;
 		}
-		if (RuntimeServices.EqualityOperator(player_nowpower, (object)5))
+		if (RuntimeServices.EqualityOperator(player_nowpower, 5))
 		{
 			shot_damage = 3f;
 			shot_speed = 6.5f;
 			// Power 5 gives the longest range of 6 units and a 14-shot ring.
-			shot_remove_distance = (int)range_max;
+			shot_remove_distance = 6;
 			mode = 5;
 		}
 	}
@@ -223,63 +217,57 @@ public class au : MonoBehaviour
 
 	public virtual void shot_move_line()
 	{
-		bool flag = true;
 		// All shots with the tag are processed, but each unit moves only its own shots, those whose
 		// name is its instance ID.
-		GameObject[] x = GameObject.FindGameObjectsWithTag(shots_tag_name);
-		int y = 0;
-		GameObject[] z = x;
-		for (int count = z.Length; y < count; y++)
+		GameObject[] shots = GameObject.FindGameObjectsWithTag(shots_tag_name);
+		for (int i = 0; i < shots.Length; i++)
 		{
 			// A new move coroutine starts for every own shot on every frame, so homing shots collect
 			// one coroutine per frame.
-			if (((UnityEngine.Object)((Component)this).gameObject).GetInstanceID().ToString() == z[y].name)
+			if (gameObject.GetInstanceID().ToString() == shots[i].name)
 			{
-				StartCoroutine_Auto(move_pattern1(z[y]));
+				StartCoroutine_Auto(move_pattern1(shots[i]));
 			}
 			// Player shots beyond shot_remove_distance from this unit are destroyed whoever fired
 			// them.
-			if (isplayer == flag && !(Vector3.Distance(z[y].transform.position, ((Component)this).gameObject.transform.position) <= (float)shot_remove_distance))
+			if (isplayer && !(Vector3.Distance(shots[i].transform.position, gameObject.transform.position) <= shot_remove_distance))
 			{
-				UnityEngine.Object.Destroy(z[y]);
+				UnityEngine.Object.Destroy(shots[i]);
 			}
 			// Enemy shots are culled only by the unit whose instance ID matches the shot name.
-			if (!(isplayer) && !(Vector3.Distance(z[y].transform.position, ((Component)this).gameObject.transform.position) <= (float)shot_remove_distance) && ((UnityEngine.Object)((Component)this).gameObject).GetInstanceID().ToString() == z[y].name)
+			if (!(isplayer) && !(Vector3.Distance(shots[i].transform.position, gameObject.transform.position) <= shot_remove_distance) && gameObject.GetInstanceID().ToString() == shots[i].name)
 			{
-				UnityEngine.Object.Destroy(z[y]);
+				UnityEngine.Object.Destroy(shots[i]);
 			}
 		}
 	}
 
 	public virtual IEnumerator move_pattern1(GameObject gobj)
 	{
-		bool flag = true;
-		if ((bool)gobj)
+		if (gobj)
 		{
 			if (!(kasokudo))
 			{
 				// The height is saved and restored so non-accelerating shots stay on a flat plane.
 				float tmp = gobj.transform.position.y;
 				gobj.transform.position = gobj.transform.position + gobj.transform.forward * Time.deltaTime * shot_speed;
-				float x = tmp;
-				Vector3 y = gobj.transform.position;
-				float newY = y.y = x;
-				Vector3 newPos = default(Vector3);
-				gobj.transform.position = newPos = y;
+				Vector3 position = gobj.transform.position;
+				position.y = tmp;
+				gobj.transform.position = position;
 			}
-			if (kasokudo == flag)
+			if (kasokudo)
 			{
 				// Accelerating shots need a Rigidbody on the prefab.
 				gobj.rigidbody.AddForce(gobj.transform.forward * shot_speed, ForceMode.Acceleration);
 			}
-			if (tuiseki_flg == flag)
+			if (tuiseki_flg)
 			{
 				// Homing needs target set; each coroutine destroys its shot tuiseki_time seconds
 				// later.
 				rot = Quaternion.LookRotation(target.transform.position - gobj.transform.position);
 				gobj.transform.rotation = Quaternion.Slerp(gobj.transform.rotation, (Quaternion)rot, Time.deltaTime * shot_speed);
-				yield return new WaitForSeconds((float)tuiseki_time);
-				if ((bool)gobj)
+				yield return new WaitForSeconds(tuiseki_time);
+				if (gobj)
 				{
 					UnityEngine.Object.Destroy(gobj);
 				}
@@ -289,59 +277,51 @@ public class au : MonoBehaviour
 
 	public virtual void shot_set_normal()
 	{
-		object obj = UnityEngine.Object.Instantiate(shot1_prefab, shotpoint.transform.position, shotpoint.transform.rotation);
-		ins = (GameObject)obj;
+		ins = (GameObject)UnityEngine.Object.Instantiate(shot1_prefab, shotpoint.transform.position, shotpoint.transform.rotation);
 		ins.tag = shots_tag_name;
-		((shot_hithantei)ins.GetComponent(typeof(shot_hithantei))).shotpower = ((status)((Component)this).gameObject.GetComponent(typeof(status))).shot_atk;
+		((shot_hithantei)ins.GetComponent(typeof(shot_hithantei))).shotpower = ((status)gameObject.GetComponent(typeof(status))).shot_atk;
 		// The instance ID in the name links a shot back to its shooter for culling.
-		ins.name = ((UnityEngine.Object)((Component)this).gameObject).GetInstanceID().ToString();
+		ins.name = gameObject.GetInstanceID().ToString();
 	}
 
 	public virtual void shot_set_3way()
 	{
-		object obj = UnityEngine.Object.Instantiate(shot1_prefab, shotpoint.transform.position, shotpoint.transform.rotation);
-		ins = (GameObject)obj;
+		ins = (GameObject)UnityEngine.Object.Instantiate(shot1_prefab, shotpoint.transform.position, shotpoint.transform.rotation);
 		ins.tag = shots_tag_name;
-		((shot_hithantei)ins.GetComponent(typeof(shot_hithantei))).shotpower = ((status)((Component)this).gameObject.GetComponent(typeof(status))).shot_atk;
-		ins.name = ((UnityEngine.Object)((Component)this).gameObject).GetInstanceID().ToString();
-		object obj2 = UnityEngine.Object.Instantiate(shot1_prefab, shotpoint1.transform.position, shotpoint1.transform.rotation);
-		ins = (GameObject)obj2;
+		((shot_hithantei)ins.GetComponent(typeof(shot_hithantei))).shotpower = ((status)gameObject.GetComponent(typeof(status))).shot_atk;
+		ins.name = gameObject.GetInstanceID().ToString();
+		ins = (GameObject)UnityEngine.Object.Instantiate(shot1_prefab, shotpoint1.transform.position, shotpoint1.transform.rotation);
 		ins.tag = shots_tag_name;
-		((shot_hithantei)ins.GetComponent(typeof(shot_hithantei))).shotpower = ((status)((Component)this).gameObject.GetComponent(typeof(status))).shot_atk;
-		ins.name = ((UnityEngine.Object)((Component)this).gameObject).GetInstanceID().ToString();
-		object obj3 = UnityEngine.Object.Instantiate(shot1_prefab, shotpoint11.transform.position, shotpoint11.transform.rotation);
-		ins = (GameObject)obj3;
+		((shot_hithantei)ins.GetComponent(typeof(shot_hithantei))).shotpower = ((status)gameObject.GetComponent(typeof(status))).shot_atk;
+		ins.name = gameObject.GetInstanceID().ToString();
+		ins = (GameObject)UnityEngine.Object.Instantiate(shot1_prefab, shotpoint11.transform.position, shotpoint11.transform.rotation);
 		ins.tag = shots_tag_name;
-		((shot_hithantei)ins.GetComponent(typeof(shot_hithantei))).shotpower = ((status)((Component)this).gameObject.GetComponent(typeof(status))).shot_atk;
-		ins.name = ((UnityEngine.Object)((Component)this).gameObject).GetInstanceID().ToString();
+		((shot_hithantei)ins.GetComponent(typeof(shot_hithantei))).shotpower = ((status)gameObject.GetComponent(typeof(status))).shot_atk;
+		ins.name = gameObject.GetInstanceID().ToString();
 	}
 
 	public virtual void shot_set_circle()
 	{
-		int x = default(int);
 		angle = 0f;
-		firstpos = ((Component)this).gameObject;
-		x = 0;
-		while (x < shot_max)
+		firstpos = gameObject;
+		int i = 0;
+		while (i < shot_max)
 		{
 			// Shots sit on a circle of the given radius around this unit, raised by 0.3. Angle is
 			// in radians and grows by speed per shot, so 14 shots at 1.44 wrap about 3.2 turns.
-			object obj = UnityEngine.Object.Instantiate(shot1_prefab, new Vector3(firstpos.transform.position.x + Mathf.Cos(angle) * radius, firstpos.transform.position.y + 0.3f, firstpos.transform.position.z + Mathf.Sin(angle) * radius), firstpos.transform.rotation);
-			ins = (GameObject)obj;
+			ins = (GameObject)UnityEngine.Object.Instantiate(shot1_prefab, new Vector3(firstpos.transform.position.x + Mathf.Cos(angle) * radius, firstpos.transform.position.y + 0.3f, firstpos.transform.position.z + Mathf.Sin(angle) * radius), firstpos.transform.rotation);
 			ins.tag = shots_tag_name;
-			((shot_hithantei)ins.GetComponent(typeof(shot_hithantei))).shotpower = ((status)((Component)this).gameObject.GetComponent(typeof(status))).shot_atk;
-			ins.name = ((UnityEngine.Object)((Component)this).gameObject).GetInstanceID().ToString();
+			((shot_hithantei)ins.GetComponent(typeof(shot_hithantei))).shotpower = ((status)gameObject.GetComponent(typeof(status))).shot_atk;
+			ins.name = gameObject.GetInstanceID().ToString();
 			// Converts radians to degrees using 3.14, so 1.44 rad gives about 82.5 degrees.
 			kakudo = angle * 180 / 3.14f;
 			// The negated angle plus kakudo_chosei turns the shot outward; -80 in modes 6 to 8
 			// turns it the other way.
-			float y = -kakudo + kakudo_chosei;
-			Vector3 z = ins.transform.eulerAngles;
-			float newY = z.y = y;
-			Vector3 newAngles = default(Vector3);
-			ins.transform.eulerAngles = newAngles = z;
+			Vector3 angles = ins.transform.eulerAngles;
+			angles.y = -kakudo + kakudo_chosei;
+			ins.transform.eulerAngles = angles;
 			angle += speed;
-			x++;
+			i++;
 		}
 	}
 
@@ -349,23 +329,20 @@ public class au : MonoBehaviour
 	{
 		gobj.transform.position = gobj.transform.position + gobj.transform.forward * Time.deltaTime * shot_speed;
 		// Adds a sideways sine wobble of at most 0.1 units, cycling at about 0.95 Hz.
-		float x = gobj.transform.position.x + (Mathf.Sin(Time.time * 6f) - Mathf.Sin((Time.time - Time.deltaTime) * 6f)) / 10f;
-		Vector3 y = gobj.transform.position;
-		float newX = y.x = x;
-		Vector3 newPos = default(Vector3);
-		gobj.transform.position = newPos = y;
+		Vector3 position = gobj.transform.position;
+		position.x += (Mathf.Sin(Time.time * 6f) - Mathf.Sin((Time.time - Time.deltaTime) * 6f)) / 10f;
+		gobj.transform.position = position;
 	}
 
 	public virtual void Main()
 	{
-		bool x = true;
 		// These defaults run only if Main is called; shot_mode overwrites shot_max, speed and
 		// kakudo_chosei for modes 2 to 8.
 		shot_max = 20;
 		speed = 0.37f;
 		kakudo_chosei = 80f;
 		radius = 0.1f;
-		if (isplayer == x)
+		if (isplayer)
 		{
 			shots_tag_name = "playershots";
 		}
