@@ -1,7 +1,9 @@
+using UnityEngine;
+
 [System.Serializable]
-public class scoreitemmove : UnityEngine.MonoBehaviour {
+public class scoreitemmove : MonoBehaviour {
     public int speed;
-    public UnityEngine.GameObject target;
+    public GameObject target;
     public int flg;
     /// <summary>
     /// Units per second, scaled by deltaTime.
@@ -14,15 +16,15 @@ public class scoreitemmove : UnityEngine.MonoBehaviour {
     /// the path curves in. Target must be set first.
     /// </summary>
     public virtual void Update() {
-        ((UnityEngine.Component)this).transform.rotation = UnityEngine.Quaternion.Slerp(((UnityEngine.Component)this).transform.rotation, UnityEngine.Quaternion.LookRotation(target.transform.position - ((UnityEngine.Component)this).transform.position), UnityEngine.Time.deltaTime * 5);
-        ((UnityEngine.Component)this).transform.position = ((UnityEngine.Component)this).transform.position + ((UnityEngine.Component)this).transform.forward * UnityEngine.Time.deltaTime * (float)speed;
+        transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(target.transform.position - transform.position), Time.deltaTime * 5);
+        transform.position = transform.position + transform.forward * Time.deltaTime * speed;
     }
-    public virtual System.Collections.IEnumerator OnTriggerEnter(UnityEngine.Collider hit) {
+    public virtual System.Collections.IEnumerator OnTriggerEnter(Collider hit) {
         // Compares names, so any object named like target also triggers removal.
-        if (((UnityEngine.Object)((UnityEngine.Component)hit).gameObject).name == ((UnityEngine.Object)target).name) {
-            yield return new UnityEngine.WaitForSeconds(0.2f);
-            UnityEngine.Object.Destroy((UnityEngine.Object)((UnityEngine.Component)this).gameObject);
+        if (hit.gameObject.name == target.name) {
+            yield return new WaitForSeconds(0.2f);
+            Object.Destroy(gameObject);
         }
     }
-    public virtual void Main() => target = UnityEngine.GameObject.Find("scoreimg");
+    public virtual void Main() => target = GameObject.Find("scoreimg");
 }
