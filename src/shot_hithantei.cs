@@ -17,7 +17,7 @@ public class shot_hithantei : MonoBehaviour
 
 	public virtual void Start()
 	{
-		((Component)this).gameObject.collider.isTrigger = true;
+		gameObject.collider.isTrigger = true;
 	}
 
 	public virtual void Update()
@@ -28,32 +28,31 @@ public class shot_hithantei : MonoBehaviour
 	{
 		// A player shot is destroyed by anything except other player shots, the player, or objects
 		// tagged "ignore".
-		if (((Component)this).gameObject.tag == "playershots" && ((Component)hit).gameObject.tag != ((Component)this).gameObject.tag && ((Component)hit).gameObject.tag != "player" && ((Component)hit).gameObject.tag != "ignore")
+		if (gameObject.tag == "playershots" && hit.gameObject.tag != gameObject.tag && hit.gameObject.tag != "player" && hit.gameObject.tag != "ignore")
 		{
-			UnityEngine.Object.Destroy(((Component)this).gameObject);
+			UnityEngine.Object.Destroy(gameObject);
 		}
-		if (((Component)this).gameObject.tag == "enemyshots" && ((Component)hit).gameObject.tag != ((Component)this).gameObject.tag && ((Component)hit).gameObject.tag != "enemy" && ((Component)hit).gameObject.tag != "ignore")
+		if (gameObject.tag == "enemyshots" && hit.gameObject.tag != gameObject.tag && hit.gameObject.tag != "enemy" && hit.gameObject.tag != "ignore")
 		{
-			UnityEngine.Object.Destroy(((Component)this).gameObject);
+			UnityEngine.Object.Destroy(gameObject);
 		}
-		if (((Component)this).gameObject.tag == "playershots" && ((Component)hit).gameObject.tag == "enemy")
+		if (gameObject.tag == "playershots" && hit.gameObject.tag == "enemy")
 		{
-			UnityEngine.Object.Instantiate(hit_effect_pat1, ((Component)hit).gameObject.transform.position, ((Component)hit).gameObject.transform.rotation);
-			((status)((Component)hit).gameObject.GetComponent(typeof(status))).hp = ((status)((Component)hit).gameObject.GetComponent(typeof(status))).hp - shotpower;
-			UnityEngine.Object.Destroy(((Component)this).gameObject);
+			UnityEngine.Object.Instantiate(hit_effect_pat1, hit.gameObject.transform.position, hit.gameObject.transform.rotation);
+			((status)hit.gameObject.GetComponent(typeof(status))).hp = ((status)hit.gameObject.GetComponent(typeof(status))).hp - shotpower;
+			UnityEngine.Object.Destroy(gameObject);
 		}
-		if (((Component)this).gameObject.tag == "enemyshots" && ((Component)hit).gameObject.tag == "player")
+		if (gameObject.tag == "enemyshots" && hit.gameObject.tag == "player")
 		{
-			UnityEngine.Object.Instantiate(hit_effect_pat1, ((Component)hit).gameObject.transform.position, ((Component)hit).gameObject.transform.rotation);
-			((playermove_anime)((Component)hit).gameObject.GetComponent(typeof(playermove_anime))).damage();
-			MonoBehaviour.print((object)((Component)hit).gameObject);
-			MonoBehaviour.print((object)((UnityEngine.Object)((Component)this).gameObject).name);
-			MonoBehaviour.print(RuntimeServices.op_Addition("shotatk", (object)((status)((Component)hit).gameObject.GetComponent(typeof(status))).shot_atk));
+			UnityEngine.Object.Instantiate(hit_effect_pat1, hit.gameObject.transform.position, hit.gameObject.transform.rotation);
+			((playermove_anime)hit.gameObject.GetComponent(typeof(playermove_anime))).damage();
+			print(hit.gameObject);
+			print(gameObject.name);
+			print(RuntimeServices.op_Addition("shotatk", ((status)hit.gameObject.GetComponent(typeof(status))).shot_atk));
 			// The player takes damage through the HP bar, so the player needs hpbaraccess,
 			// playermove_anime and status components.
-			float x = ((hpbaraccess)((Component)hit).gameObject.GetComponent(typeof(hpbaraccess))).hp_current - shotpower;
-			((hpbaraccess)((Component)hit).gameObject.GetComponent(typeof(hpbaraccess))).Change((object)x);
-			UnityEngine.Object.Destroy(((Component)this).gameObject);
+			((hpbaraccess)hit.gameObject.GetComponent(typeof(hpbaraccess))).Change(((hpbaraccess)hit.gameObject.GetComponent(typeof(hpbaraccess))).hp_current - shotpower);
+			UnityEngine.Object.Destroy(gameObject);
 		}
 	}
 
