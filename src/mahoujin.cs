@@ -17,16 +17,13 @@ public class mahoujin : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
-		if (((timer_local)base.gameObject.GetComponent(typeof(timer_local))).lasttime > 0 && ((timer_local)base.gameObject.GetComponent(typeof(timer_local))).start == flag && is_mahoujin == flag)
+		if (((timer_local)base.gameObject.GetComponent(typeof(timer_local))).lasttime > 0 && ((timer_local)base.gameObject.GetComponent(typeof(timer_local))).start && is_mahoujin)
 		{
-			float num = base.gameObject.transform.localScale.x + 0.0002f;
 			Vector3 localScale = base.gameObject.transform.localScale;
-			localScale.x = num;
+			localScale.x += 0.0002f;
 			base.gameObject.transform.localScale = localScale;
-			float num3 = base.gameObject.transform.localScale.z + 0.0002f;
 			localScale = base.gameObject.transform.localScale;
-			localScale.z = num3;
+			localScale.z += 0.0002f;
 			base.gameObject.transform.localScale = localScale;
 		}
 		if (((timer_local)base.gameObject.GetComponent(typeof(timer_local))).lasttime < 0)
@@ -44,7 +41,7 @@ public class mahoujin : MonoBehaviour
 			base.gameObject.collider.enabled = false;
 			((mahoujin_start)hit.gameObject.GetComponent(typeof(mahoujin_start))).mission_start(base.gameObject);
 			((timer_local)base.gameObject.GetComponent(typeof(timer_local))).start = true;
-			((floorkanriscript)((Transform)base.gameObject.transform.parent).gameObject.GetComponent(typeof(floorkanriscript))).enemy_generate_on();
+			((floorkanriscript)base.gameObject.transform.parent.gameObject.GetComponent(typeof(floorkanriscript))).enemy_generate_on();
 		}
 	}
 

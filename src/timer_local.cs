@@ -25,12 +25,11 @@ public class timer_local : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool x = true;
 		// Counts down only while start is set and never stops at zero; lasttime can go negative.
-		if (start == x)
+		if (start)
 		{
-			((Behaviour)((Component)this).gameObject.GetComponent(typeof(mahoujin_bar))).enabled = true;
-			((mahoujin_bar)((Component)this).gameObject.GetComponent(typeof(mahoujin_bar))).is_mahoujin_bar = true;
+			((mahoujin_bar)gameObject.GetComponent(typeof(mahoujin_bar))).enabled = true;
+			((mahoujin_bar)gameObject.GetComponent(typeof(mahoujin_bar))).is_mahoujin_bar = true;
 			lasttime -= Time.deltaTime;
 		}
 	}
