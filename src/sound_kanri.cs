@@ -17,20 +17,16 @@ public class sound_kanri : MonoBehaviour
 	/// </summary>
 	public virtual void audio1()
 	{
-		object obj = ((Component)this).gameObject.AddComponent(typeof(AudioSource));
-		AudioSource x = (AudioSource)obj;
-		object obj2 = Resources.Load("sound/tm2_bom001");
-		x.clip = (AudioClip)obj2;
-		x.Play();
+		AudioSource source = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
+		source.clip = (AudioClip)Resources.Load("sound/tm2_bom001");
+		source.Play();
 	}
 
 	public virtual void audio2()
 	{
-		object obj = ((Component)this).gameObject.AddComponent(typeof(AudioSource));
-		AudioSource x = (AudioSource)obj;
-		object obj2 = Resources.Load("sound/120");
-		x.clip = (AudioClip)obj2;
-		x.Play();
+		AudioSource source = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
+		source.clip = (AudioClip)Resources.Load("sound/120");
+		source.Play();
 	}
 
 	public virtual void Main()

@@ -39,10 +39,8 @@ public class soundtest : MonoBehaviour
 
 	public virtual void Start()
 	{
-		object obj = ((Component)this).gameObject.AddComponent(typeof(AudioSource));
-		audioSourceaudio1 = (AudioSource)obj;
-		object obj2 = Resources.Load("sound/079");
-		audio1 = (AudioClip)obj2;
+		audioSourceaudio1 = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
+		audio1 = (AudioClip)Resources.Load("sound/079");
 		audioSourceaudio1.clip = audio1;
 		audioSourceaudio1.loop = true;
 		audioSourceaudio1.volume = 0.5f;
