@@ -32,13 +32,12 @@ public class hpbaraccess : MonoBehaviour
 		hp_max = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(UnityRuntimeServices.Invoke(typeof(UnityBuiltins), "parseInt", new object[1] { gethpmax }, typeof(MonoBehaviour)));
 	}
 
-	public virtual void Change(object damage)
+	public virtual void Change(object hp)
 	{
-		float single = default(float);
-		print(damage);
+		print(hp);
 		print(hp_max);
-		single = Boo.Lang.Runtime.RuntimeServices.UnboxSingle(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Division", UnityRuntimeServices.Invoke(typeof(UnityBuiltins), "parseFloat", new object[1] { damage }, typeof(MonoBehaviour)), UnityBuiltins.parseFloat(hp_max)));
-		((GameObject)base.gameObject).SendMessage("SetValueF", single);
+		float value = Boo.Lang.Runtime.RuntimeServices.UnboxSingle(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Division", UnityRuntimeServices.Invoke(typeof(UnityBuiltins), "parseFloat", new object[1] { hp }, typeof(MonoBehaviour)), UnityBuiltins.parseFloat(hp_max)));
+		base.gameObject.SendMessage("SetValueF", value);
 	}
 
 	public virtual void Main()
