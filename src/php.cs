@@ -47,9 +47,8 @@ public class php : MonoBehaviour
 		string data = www.text;
 		string[] words = data.Split("\n"[0]);
 		UnityScript.Lang.Array tmp = new UnityScript.Lang.Array();
-		int i = default(int);
-		i = 0;
-		for (; i < ((System.Array)words).Length - 1; getscore[i] = tmp[0], getname[i] = tmp[1], i++)
+		int i = 0;
+		for (; i < words.Length - 1; getscore[i] = tmp[0], getname[i] = tmp[1], i++)
 		{
 			tmp = (UnityScript.Lang.Array)(System.Array)words[i].Split(","[0]);
 		}
