@@ -29,7 +29,7 @@ public class hit_buki : MonoBehaviour
 		if (hit.gameObject.tag == "enemy")
 		{
 			audio.Play();
-			((status)hit.gameObject.GetComponent(typeof(status))).hp = ((status)hit.gameObject.GetComponent(typeof(status))).hp - ((status)((status)GameObject.FindWithTag("player").GetComponent(typeof(status))).GetComponent(typeof(status))).atk;
+			((status)hit.gameObject.GetComponent(typeof(status))).hp = ((status)hit.gameObject.GetComponent(typeof(status))).hp - ((status)GameObject.FindWithTag("player").GetComponent(typeof(status))).atk;
 			Vector3 back = Vector3.back;
 			hit.gameObject.rigidbody.AddForce(back.normalized * 230);
 			((effect_pattern)GameObject.Find("main").GetComponent(typeof(effect_pattern))).damage_pat1(hit.gameObject);

@@ -27,7 +27,7 @@ public class hpbarkanri_ori : MonoBehaviour
 
 	public virtual void Update()
 	{
-		if ((bool)(UnityEngine.Object)target && visible == 1)
+		if (target && visible == 1)
 		{
 			hpbar();
 		}
@@ -64,8 +64,7 @@ public class hpbarkanri_ori : MonoBehaviour
 		}
 		if (autoposition == 1)
 		{
-			Vector3 vector = default(Vector3);
-			vector = GameObject.Find("Main Camera").camera.WorldToScreenPoint(target.transform.position);
+			Vector3 vector = GameObject.Find("Main Camera").camera.WorldToScreenPoint(target.transform.position);
 			Rect inset = base.gameObject.guiTexture.pixelInset;
 			inset.x = vector.x;
 			base.gameObject.guiTexture.pixelInset = inset;

@@ -28,7 +28,7 @@ public class kagerou_targetpointmove : MonoBehaviour
 		if (hit.gameObject.name == "roominchk")
 		{
 			mode = 2;
-			target = ((Transform)((Transform)hit.transform.parent).transform.Find("inoripoint")).gameObject;
+			target = hit.transform.parent.Find("inoripoint").gameObject;
 		}
 	}
 
@@ -37,7 +37,7 @@ public class kagerou_targetpointmove : MonoBehaviour
 		if (mode == 1)
 		{
 			target = GameObject.Find("usuba");
-			if ((bool)(UnityEngine.Object)target)
+			if (target)
 			{
 				if (!(distance <= Vector3.Distance(base.transform.position, target.transform.position)))
 				{
@@ -53,7 +53,7 @@ public class kagerou_targetpointmove : MonoBehaviour
 				}
 			}
 		}
-		if (mode == 2 && (bool)(UnityEngine.Object)target)
+		if (mode == 2 && target)
 		{
 			if (!(distance <= Vector3.Distance(base.transform.position, target.transform.position)))
 			{
