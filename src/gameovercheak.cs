@@ -28,8 +28,8 @@ public class gameovercheak : MonoBehaviour
 	animation["down"].layer = 5;
 	animation["down"].speed = 0.8f;
 	animation.Play("down");
-			((Behaviour)((playermove_anime)base.gameObject.GetComponent(typeof(playermove_anime)))).enabled = false;
-			((Behaviour)((gameovergui)base.gameObject.GetComponent(typeof(gameovergui)))).enabled = true;
+			((playermove_anime)base.gameObject.GetComponent(typeof(playermove_anime))).enabled = false;
+			((gameovergui)base.gameObject.GetComponent(typeof(gameovergui))).enabled = true;
 			@global.gameover = 1;
 	}
 

@@ -34,16 +34,16 @@ public class gameovergui : MonoBehaviour
 			((hpbaraccess)base.gameObject.GetComponent(typeof(hpbaraccess))).Change(100);
 			((gameovercheak)base.gameObject.GetComponent(typeof(gameovercheak))).is_gameover = false;
 			@global.gameover = 0;
-			((Behaviour)((playermove_anime)base.gameObject.GetComponent(typeof(playermove_anime)))).enabled = true;
-			((Behaviour)((gameovergui)base.gameObject.GetComponent(typeof(gameovergui)))).enabled = false;
+			((playermove_anime)base.gameObject.GetComponent(typeof(playermove_anime))).enabled = true;
+			((gameovergui)base.gameObject.GetComponent(typeof(gameovergui))).enabled = false;
 	animation.Stop("down");
 		animation.Play("walk");
 		}
 		if (GUI.Button(new Rect(xposi + 20, yposi + 160, 430, 80), "やめる"))
 		{
-			((Behaviour)((gameovergui)base.gameObject.GetComponent(typeof(gameovergui)))).enabled = false;
-			((Behaviour)((php)base.gameObject.GetComponent(typeof(php)))).enabled = true;
-			((Behaviour)((gui_inputscore2)base.gameObject.GetComponent(typeof(gui_inputscore2)))).enabled = true;
+			((gameovergui)base.gameObject.GetComponent(typeof(gameovergui))).enabled = false;
+			((php)base.gameObject.GetComponent(typeof(php))).enabled = true;
+			((gui_inputscore2)base.gameObject.GetComponent(typeof(gui_inputscore2))).enabled = true;
 		}
 	}
 

@@ -35,8 +35,8 @@ public class gui_title : MonoBehaviour
 		}
 		if (GUI.Button(new Rect(xposi + 20, yposi + 120, 430, 80), "ランキングを見る"))
 		{
-			((Behaviour)((gui_title)GameObject.Find("main").GetComponent(typeof(gui_title)))).enabled = false;
-			((Behaviour)((gui_ranking)GameObject.Find("main").GetComponent(typeof(gui_ranking)))).enabled = true;
+			((gui_title)GameObject.Find("main").GetComponent(typeof(gui_title))).enabled = false;
+			((gui_ranking)GameObject.Find("main").GetComponent(typeof(gui_ranking))).enabled = true;
 		}
 		if (GUI.Button(new Rect(xposi + 20, yposi + 220, 430, 80), "ゲームを終了する"))
 		{
