@@ -46,9 +46,6 @@ public class move_pattern : MonoBehaviour
 	
 	 public void Update () {
 
-		object swayY8;
-		object swayY9;
-
 			if(pattern==0){
 				
 				if(axis=="x"){
@@ -191,10 +188,9 @@ public class move_pattern : MonoBehaviour
 					X = firstpos.transform.position.x;
 					Y = firstpos.transform.position.y + Ry * Mathf.Sin(Time.time * speedY);
 					Z = firstpos.transform.position.z;
-					swayY8 = Y;
 					Vector3 pos8 = gameObject.transform.position;
 					// Only y takes the sway, so forward movement in x and z is kept.
-					pos8.y = ((System.Single)swayY8);
+					pos8.y = ((System.Single)Y);
 					gameObject.transform.position = pos8;
 					if(target!=null) transform.rotation=Quaternion.Slerp(transform.rotation,Quaternion.LookRotation(target.transform.position-transform.position),Time.deltaTime*5);
 					transform.position=transform.position+transform.forward*Time.deltaTime*speed;
@@ -208,9 +204,8 @@ public class move_pattern : MonoBehaviour
 					X = firstpos.transform.position.x;
 					Y = firstpos.transform.position.y + Ry * Mathf.Sin(Time.time * speedY);
 					Z = firstpos.transform.position.z;
-					swayY9 = Y;
 					Vector3 pos9 = gameObject.transform.position;
-					pos9.y = ((System.Single)swayY9);
+					pos9.y = ((System.Single)Y);
 					gameObject.transform.position = pos9;
 					if(target!=null) transform.rotation=Quaternion.Slerp(transform.rotation,Quaternion.LookRotation(target.transform.position-transform.position),Time.deltaTime*5);
 				}
