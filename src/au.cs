@@ -220,11 +220,12 @@ public class au : MonoBehaviour
 		// All shots with the tag are processed, but each unit moves only its own shots, those whose
 		// name is its instance ID.
 		GameObject[] shots = GameObject.FindGameObjectsWithTag(shots_tag_name);
+		string owner_id = gameObject.GetInstanceID().ToString();
 		for (int i = 0; i < shots.Length; i++)
 		{
 			// A new move coroutine starts for every own shot on every frame, so homing shots collect
 			// one coroutine per frame.
-			if (gameObject.GetInstanceID().ToString() == shots[i].name)
+			if (owner_id == shots[i].name)
 			{
 				StartCoroutine_Auto(move_pattern1(shots[i]));
 			}
@@ -235,7 +236,7 @@ public class au : MonoBehaviour
 				UnityEngine.Object.Destroy(shots[i]);
 			}
 			// Enemy shots are culled only by the unit whose instance ID matches the shot name.
-			if (!(isplayer) && !(Vector3.Distance(shots[i].transform.position, gameObject.transform.position) <= shot_remove_distance) && gameObject.GetInstanceID().ToString() == shots[i].name)
+			if (!(isplayer) && !(Vector3.Distance(shots[i].transform.position, gameObject.transform.position) <= shot_remove_distance) && owner_id == shots[i].name)
 			{
 				UnityEngine.Object.Destroy(shots[i]);
 			}
